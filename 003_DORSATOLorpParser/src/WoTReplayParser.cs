@@ -6,7 +6,7 @@ namespace DORSATO.Lorp.Parser
     /// <summary>
     /// WoT Replay Parser, parses the replay file returning information
     /// </summary>
-    public abstract class WoTReplayParser
+    public abstract class WoTReplayParser : WoTRawReplayParser
     {
 
         /// <summary>

@@ -61,7 +61,7 @@ namespace DORSATO.WoT.ReplayCrawler
             // 
             // replayInfoBindingSource
             // 
-            this.replayInfoBindingSource.DataSource = typeof(DORSATO.WoT.Common.Info.ReplayInfo);
+            this.replayInfoBindingSource.DataSource = typeof(DORSATO.Lorp.Common.Info.ReplayInfo);
             // 
             // frmDatagrid
             // 

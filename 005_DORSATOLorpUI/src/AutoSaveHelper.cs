@@ -5,7 +5,6 @@ using DORSATO.Lorp.Common.Const;
 using DORSATO.Lorp.Common.Info;
 using DORSATO.Lorp.Common.Helpers;
 using DORSATO.Lorp.Common;
-using DORSATO.Lorp.UI.LorpResources;
 
 namespace DORSATO.Lorp.UI
 {
@@ -246,12 +245,12 @@ namespace DORSATO.Lorp.UI
             RecentAutoCollection recentColl = new RecentAutoCollection();
             bool smallColl = false;
             bool largeColl = false;
-            if (saveOption == CrawlSaveDataOptions.SaveVehicleCollection || saveOption == CrawlSaveDataOptions.SaveVehicleAndAllReplayCollections)
+            if (saveOption == CrawlSaveDataOptions.AutoVehicle || saveOption == CrawlSaveDataOptions.AutoVehicleAndAllReplays)
             {
                 // largeColl controls the per-vehicle collections.
                 largeColl = true;
             }
-            if (saveOption == CrawlSaveDataOptions.SaveAllReplaysCollection || saveOption == CrawlSaveDataOptions.SaveVehicleAndAllReplayCollections)
+            if (saveOption == CrawlSaveDataOptions.AutoAllReplays || saveOption == CrawlSaveDataOptions.AutoVehicleAndAllReplays)
             {
                 // smallColl controls the all-replays collection.
                 smallColl = true;

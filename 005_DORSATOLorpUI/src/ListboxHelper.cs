@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using DORSATO.Lorp.CalculationLogic;
 using DORSATO.Lorp.Common.Info;
-using DORSATO.Lorp.Common.DataObjects;
 
 
 namespace DORSATO.Lorp.UI

@@ -1,6 +1,7 @@
 using System.IO;
 using DORSATO.Lorp.Parser;
 using DORSATO.Lorp.Common;
+using Const = DORSATO.Lorp.Common.Const;
 using DORSATO.Lorp.Common.Helpers;
 
 namespace DORSATO.Lorp.UI

@@ -5,6 +5,7 @@ using System.IO;
 using System.Xml.Serialization;
 using DORSATO.Lorp.Parser;
 using DORSATO.Lorp.Common;
+using Const = DORSATO.Lorp.Common.Const;
 using DORSATO.Lorp.Common.Info;
 using DORSATO.Lorp.CalculationLogic;
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DORSATO.Lorp.Common;
+using Const = DORSATO.Lorp.Common.Const;
 using DORSATO.Lorp.Common.Info;
 
 namespace DORSATO.Lorp.UI
@@ -9,7 +10,7 @@ namespace DORSATO.Lorp.UI
     static class Program
     {
         internal static frmManageConfig frmSettings = null;
-        internal static frmCrawl frmCrawl = null;
+        internal static frmMain frmCrawl = null;
 
         static List<ReplayInfo> replayCollection = new List<ReplayInfo>();
         public static List<ReplayInfo> ReplayCollection
@@ -128,7 +129,7 @@ namespace DORSATO.Lorp.UI
             // Settings are loaded before the main form is built, so its constructor can read
             // UserSettings without a file read on first access.
             Program.ReloadUserSettings();
-            Application.Run(new frmManageData());
+            Application.Run(new frmMain());
         }
     }
 }

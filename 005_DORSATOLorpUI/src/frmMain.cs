@@ -1,4 +1,3 @@
-using DORSATO.Lorp.Common.Enum;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -9,6 +8,7 @@ using DORSATO.Lorp.Common.Info;
 using DORSATO.Lorp.Parser;
 using DORSATO.Lorp.Common.Helpers;
 using DORSATO.Lorp.Common;
+using DORSATO.WoT.ReplayCrawler;
 using System.IO;
 
 namespace DORSATO.Lorp.UI
@@ -47,8 +47,7 @@ namespace DORSATO.Lorp.UI
             }
             catch (Exception ex)
             {
-                // {3} is the newline that separates the message, the source and the stack trace.
-                MessageBox.Show(this, string.Format("Could not load settings, loading default locations instead.{0}{0}{1}{0}{0}{2}{0}{0}{3}", ex.Message, ex.Source, ex.StackTrace, Environment.NewLine));
+                MessageBox.Show(this, string.Format("Could not load settings, loading default locations instead.{0}{0}{1}{0}{0}{2}{0}{0}{3}", Environment.NewLine, ex.Message, ex.Source, ex.StackTrace));
                 settings = new SettingsInfo();
                 // These are fallback folders used when Lorp.txt cannot be read. The first one is
                 // marked as default.
@@ -160,7 +159,7 @@ namespace DORSATO.Lorp.UI
                             // date-matched, and {3} is the pattern-matched files left out by the
                             // date filter.
                             lblStatus.Text = string.Format("Processing {1} of {0} ({3} skipped) - {2}", replaysToCheck, replaysProcessed, file, (allReplays - replaysToCheck)); lblStatus.Refresh();
-                            item = BasicParser.ParseFile(replayName);
+                            item = BasicParser.ParseFile(replayName, Program.ReferenceVehicleData);
                             // Replays with HasErrors are only counted, never kept. Positions in
                             // replayCollection therefore skip them and do not follow folder order.
                             if (!item.HasErrors)
@@ -181,7 +180,7 @@ namespace DORSATO.Lorp.UI
                         {
                             replaysProcessed++;
                             lblStatus.Text = string.Format("Processing {1} of {0} - {2}", allReplays, replaysProcessed, file); lblStatus.Refresh();
-                            item = BasicParser.ParseFile(file);
+                            item = BasicParser.ParseFile(file, Program.ReferenceVehicleData);
                             if (!item.HasErrors)
                             {
                                 replayCollection.Add(item);
@@ -255,7 +254,7 @@ namespace DORSATO.Lorp.UI
                 // whole name.
                 sbInfo.AppendLine(string.Format("{0}", item.ReplayFilename.Substring(item.ReplayFilename.LastIndexOf("\\") + 1)));
                 sbInfo.AppendLine(string.Format("   Replay Complete? {0}", item.IsComplete));
-                sbInfo.AppendLine(string.Format("   Vehicle/Map: {0} on {1}", item.Vehicle, item.Map));
+                sbInfo.AppendLine(string.Format("   Vehicle/Map: {0} on {1}", item.VehicleCommonName, item.Map));
                 sbInfo.AppendLine(string.Format("   Processing Duration: {0}{1}", item.ProcessingDuration, Environment.NewLine));
             }
             frmInfo.Text = string.Format("Summary of {0} Replays", replayCollection.Count);
@@ -273,7 +272,7 @@ namespace DORSATO.Lorp.UI
                 // An incomplete replay shows its MetaInfo in place of the OK text.
                 if (replay.IsComplete) { strError = "replay file OK"; } else { strError = replay.MetaInfo; }
                 // Here {5} is i + 1, so the numbering matches the 1-based replay selector.
-                txtReplays.AppendLine(string.Format("#{5} - Player: {2}\t\t{4} Kills, {3} Dmg\t{6}\t{0} on {1}", replay.Vehicle, replay.Map, replay.PlayerName, replay.DamageDealt, replay.EnemiesKilled, i + 1, strError));
+                txtReplays.AppendLine(string.Format("#{5} - Player: {2}\t\t{4} Kills, {3} Dmg\t{6}\t{0} on {1}", replay.VehicleCommonName, replay.Map, replay.PlayerName, replay.DamageDealt, replay.EnemiesKilled, i + 1, strError));
             }
             txtInfo.Text = txtReplays.ToString();
         }
@@ -299,6 +298,7 @@ namespace DORSATO.Lorp.UI
                     // ElementAt(0) throws and the catch writes the error into this window.
                     var chosen = rootDir.GetFiles().Where(file => file.FullName == replayCollection[(int)numReplayNumber.Value - 1].ReplayFilename);
                     var choice = chosen.ElementAt(0);
+                    replayName = choice.Name;
                     RawReplayInfo rawSplit = BasicParser.GetRawSplit(choice.FullName);
 
                     txtInfo.AppendLine(string.Format("File: {0}{1}", rawSplit.ReplayFilename, Environment.NewLine));
@@ -309,21 +309,21 @@ namespace DORSATO.Lorp.UI
                         txtInfo.AppendLine(string.Format("{0}{1}", rawSplit.MetaInfo, Environment.NewLine));
                     }
                     txtInfo.AppendLine(string.Format("{0}General Info: ~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~{0}", Environment.NewLine));
-                    string[] general_info = rawSplit.GeneralInfo;
+                    string[] general_info = rawSplit.GeneralData;
                     for (int i = 0; i < general_info.Length; i++)
                     {
                         txtInfo.AppendLine(string.Format("{0} = {1}", i, general_info[i], Environment.NewLine));
                     }
 
                     txtInfo.AppendLine(string.Format("{0}Personal Info: ~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~{0}", Environment.NewLine));
-                    string[] personal_info = rawSplit.PersonalInfo;
+                    string[] personal_info = rawSplit.PersonalData;
                     for (int i = 0; i < personal_info.Length; i++)
                     {
                         txtInfo.AppendLine(string.Format("{0} = {1}", i, personal_info[i], Environment.NewLine));
                     }
 
                     txtInfo.AppendLine(string.Format("{0}Common Info: ~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~~{0}", Environment.NewLine));
-                    string[] common_info = rawSplit.CommonInfo;
+                    string[] common_info = rawSplit.PlayerScoreboardData;
                     for (int i = 0; i < common_info.Length; i++)
                     {
                         txtInfo.AppendLine(string.Format("{0} = {1}", i, common_info[i], Environment.NewLine));
@@ -385,7 +385,7 @@ namespace DORSATO.Lorp.UI
                 // Every field, the last one included, is followed by ", ". Values are written
                 // unquoted, and there is no header row.
                 sb.Append(replay.WhenPlayed.ToString() + ", ");
-                sb.Append(replay.Vehicle.ToString() + ", ");
+                sb.Append(replay.VehicleCommonName.ToString() + ", ");
                 sb.Append(replay.Map.ToString() + ", ");
                 sb.Append(replay.IsComplete.ToString() + ", ");
                 sb.Append(replay.AmmoCost.ToString() + ", ");

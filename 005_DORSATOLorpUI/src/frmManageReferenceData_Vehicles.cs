@@ -1,6 +1,5 @@
 using DORSATO.Lorp.Common;
 using DORSATO.Lorp.Common.Info;
-using DORSATO.Lorp.Common.Serialization;
 using System;
 using System.Collections.Generic;
 using System.Data;

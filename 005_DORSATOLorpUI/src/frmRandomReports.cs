@@ -4,6 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using DORSATO.Lorp.Common.Info;
 using DORSATO.Lorp.CalculationLogic;
+using DORSATO.WoT.ReplayCrawler;
 
 namespace DORSATO.Lorp.UI
 {
@@ -32,11 +33,11 @@ namespace DORSATO.Lorp.UI
         #region UI events
         private void btnSPGandBattleDuration_Click(object sender, EventArgs e)
         {
-            ReportScopeInfo timeScope1 = new ReportScopeInfo();
+            ReportScope_VehiclePerformanceInfo timeScope1 = new ReportScope_VehiclePerformanceInfo();
             timeScope1.From = new DateTime(1900, 1, 1);
             timeScope1.Until = DateTime.Now;
             timeScope1.Scope = "All Time";
-            ReportScopeInfo[] timeScopes = new ReportScopeInfo[] { timeScope1 };
+            ReportScope_VehiclePerformanceInfo[] timeScopes = new ReportScope_VehiclePerformanceInfo[] { timeScope1 };
             currentReportForexportFilename = "SPG Impact (all games)";
             RunSelectedReport_SPGImpactType1(timeScopes);
             // Columns exist only once the run has bound its result, so tooltips are set
@@ -122,7 +123,7 @@ namespace DORSATO.Lorp.UI
         /// Builds one query per output row and hands them to the calculator in this order: all
         /// battles, top tier 2 to 10, no SPG, then total SPG count 1 to 10. That gives 21 rows.
         /// </summary>
-        private void RunSelectedReport_SPGImpactType1(ReportScopeInfo[] timeScopes)
+        private void RunSelectedReport_SPGImpactType1(ReportScope_VehiclePerformanceInfo[] timeScopes)
         {
             selectedBattletype = getAllSelectedThings(lbBattleType);
             selectedMap = getAllSelectedThings(lbMap);
@@ -268,7 +269,7 @@ namespace DORSATO.Lorp.UI
         /// battles, no SPG, then total SPG count 1 to 10, which gives 12 rows. Only battles whose
         /// completion flag is 'true' are included.
         /// </summary>
-        private void RunSelectedReport_SPGImpactType2(ReportScopeInfo[] timeScopes)
+        private void RunSelectedReport_SPGImpactType2(ReportScope_VehiclePerformanceInfo[] timeScopes)
         {
             selectedBattletype = getAllSelectedThings(lbBattleType);
             selectedMap = getAllSelectedThings(lbMap);
@@ -396,11 +397,11 @@ namespace DORSATO.Lorp.UI
 
         private void btnSPGandBattleDurationTierCountMatrix_Click(object sender, EventArgs e)
         {
-            ReportScopeInfo timeScope1 = new ReportScopeInfo();
+            ReportScope_VehiclePerformanceInfo timeScope1 = new ReportScope_VehiclePerformanceInfo();
             timeScope1.From = new DateTime(1900, 1, 1);
             timeScope1.Until = DateTime.Now;
             timeScope1.Scope = "All Time";
-            ReportScopeInfo[] timeScopes = new ReportScopeInfo[] { timeScope1 };
+            ReportScope_VehiclePerformanceInfo[] timeScopes = new ReportScope_VehiclePerformanceInfo[] { timeScope1 };
             currentReportForexportFilename = "SPG Impact tier-count matrix (all games)";
             RunSelectedReport_SPGImpactType2(timeScopes);
         }
