@@ -49,6 +49,7 @@ namespace DORSATO.Lorp.Tests
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 form.Dispose();
             Environment.CurrentDirectory = startFolder;
+            Directory.Delete(folder, true);
         }
 
         private static T Field<T>(object owner, string name)

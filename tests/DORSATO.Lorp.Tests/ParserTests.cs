@@ -8,9 +8,14 @@ using Xunit;
 
 namespace DORSATO.Lorp.Tests
 {
-    public class ParserTests
+    public class ParserTests : IDisposable
     {
         private readonly string folder = TestData.NewFolder();
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
 
         private string Path(string name)
         {
