@@ -15,7 +15,6 @@ namespace DORSATO.Lorp.UI
         public void SetTextInfo(string text)
         {
             txtInfo.Text = text;
-            txtInfo.Select(0, 0);
         }
     }
 }
