@@ -29,6 +29,8 @@ namespace DORSATO.Lorp.UI
         private void InitializeComponent()
         {
             this.dgvReplayLocations = new System.Windows.Forms.DataGridView();
+            this.colReplayFolder = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colDefault = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.label1 = new System.Windows.Forms.Label();
             this.txtVRDfileLocation = new System.Windows.Forms.TextBox();
             this.btnSave = new System.Windows.Forms.Button();
@@ -39,10 +41,23 @@ namespace DORSATO.Lorp.UI
             // 
             this.dgvReplayLocations.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dgvReplayLocations.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgvReplayLocations.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.colReplayFolder,
+            this.colDefault});
             this.dgvReplayLocations.Location = new System.Drawing.Point(12, 12);
             this.dgvReplayLocations.Name = "dgvReplayLocations";
             this.dgvReplayLocations.Size = new System.Drawing.Size(560, 180);
             this.dgvReplayLocations.TabIndex = 0;
+            // 
+            // colReplayFolder
+            // 
+            this.colReplayFolder.HeaderText = "Replay Folder";
+            this.colReplayFolder.Name = "colReplayFolder";
+            // 
+            // colDefault
+            // 
+            this.colDefault.HeaderText = "Default";
+            this.colDefault.Name = "colDefault";
             // 
             // label1
             // 
@@ -92,6 +107,8 @@ namespace DORSATO.Lorp.UI
         #endregion
 
         private System.Windows.Forms.DataGridView dgvReplayLocations;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colReplayFolder;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn colDefault;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox txtVRDfileLocation;
         private System.Windows.Forms.Button btnSave;

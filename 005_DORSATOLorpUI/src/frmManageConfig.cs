@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Windows.Forms;
 using DORSATO.Lorp.Common.Const;
 using DORSATO.Lorp.Common.Info;
@@ -15,26 +14,21 @@ namespace DORSATO.Lorp.UI
         public delegate void OnSettingsChanged(SettingsInfo newSettings);
         public event OnSettingsChanged SettingsChanged;
 
-        private DataTable tblReplayLocations = new DataTable();
-
         public frmManageConfig()
         {
             InitializeComponent();
 
-            tblReplayLocations.Columns.Add("Replay Folder", typeof(string));
-            tblReplayLocations.Columns.Add("Default", typeof(bool));
             SettingsInfo settings = Program.UserSettings;
             for (int i = 0; i < settings.ReplayLocations.Count; i++)
             {
-                tblReplayLocations.Rows.Add(settings.ReplayLocations[i].Location, settings.ReplayLocations[i].IsDefaultlocation);
+                dgvReplayLocations.Rows.Add(settings.ReplayLocations[i].Location, settings.ReplayLocations[i].IsDefaultlocation);
             }
-            dgvReplayLocations.DataSource = tblReplayLocations;
             txtVRDfileLocation.Text = settings.VRDfileLocation;
         }
 
         /// <summary>
         /// Saves the settings file, has the program read it again and tells the subscribers.
-        /// Rows without a folder are left out.
+        /// The grid's new row and rows without a folder are left out.
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
@@ -42,12 +36,12 @@ namespace DORSATO.Lorp.UI
             SettingsInfo settings = new SettingsInfo();
             settings.DefaultCrawlSaveDataOption = Program.UserSettings.DefaultCrawlSaveDataOption;
             settings.VRDfileLocation = txtVRDfileLocation.Text.Trim();
-            foreach (DataRow row in tblReplayLocations.Select())
+            foreach (DataGridViewRow row in dgvReplayLocations.Rows)
             {
-                string location = row[0].ToString().Trim();
-                if (!location.Equals(string.Empty))
+                string location = Convert.ToString(row.Cells[0].Value).Trim();
+                if (!row.IsNewRow && !location.Equals(string.Empty))
                 {
-                    settings.ReplayLocations.Add(new ReplayLocationInfo(location, row[1].Equals(true)));
+                    settings.ReplayLocations.Add(new ReplayLocationInfo(location, true.Equals(row.Cells[1].Value)));
                 }
             }
 

@@ -212,8 +212,8 @@ namespace DORSATO.Lorp.Tests
         {
             Click(main, "btnSettings");
             frmManageConfig settings = Opened<frmManageConfig>();
-            System.Data.DataTable locations = Field<System.Data.DataTable>(settings, "tblReplayLocations");
-            locations.Rows[0][1] = false;
+            DataGridView locations = Field<DataGridView>(settings, "dgvReplayLocations");
+            locations.Rows[0].Cells[1].Value = false;
             locations.Rows.Add("other replays", true);
             Field<TextBox>(settings, "txtVRDfileLocation").Text = "Other.csv";
             File.WriteAllText(Path.Combine(folder, "Other.csv"), "");
