@@ -52,7 +52,7 @@ namespace DORSATO.Lorp.Tests
             Directory.Delete(folder, true);
         }
 
-        private static T Field<T>(object owner, string name)
+        internal static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
