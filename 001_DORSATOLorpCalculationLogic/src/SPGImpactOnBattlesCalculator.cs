@@ -211,10 +211,10 @@ namespace DORSATO.Lorp.CalculationLogic
 
                     for (int i = 0; i < arrTiers.Length; i++)
                     {
-                        // The query is combined with AND without parentheses, so a query
-                        // containing OR binds differently than intended unless it wraps itself in
-                        // parentheses.
-                        sWhere = string.Format("{0} AND [{1}] = {2}", querys[iQuery].Query, ReplayCollectionAsDataTable.ColumnNames.BattleTopTier, arrTiers[i]);
+                        // The query is wrapped in parentheses, so an OR in it stays inside; an
+                        // empty query leaves the tier condition alone.
+                        sWhere = string.Format("[{0}] = {1}", ReplayCollectionAsDataTable.ColumnNames.BattleTopTier, arrTiers[i]);
+                        if (!string.IsNullOrEmpty(querys[iQuery].Query)) sWhere = string.Format("({0}) AND {1}", querys[iQuery].Query, sWhere);
                         dataRows = this.SourceData.Select(sWhere, sSort);
 
                         if (dataRows.Length > 0)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using System.IO;
 using System.Xml.Serialization;
@@ -203,37 +204,37 @@ namespace DORSATO.Lorp.UI
                         row.Nation = fields[3];
                         row.CommonName = fields[4];
 
-                        // Parsed with the current culture, so files written where the decimal mark
-                        // is a comma will not read back the same way.
-                        if (!Double.TryParse(fields[5], out d))
+                        // Parsed with a point as the decimal mark, as SaveVehicleReferenceData
+                        // writes them, whatever the current culture.
+                        if (!Double.TryParse(fields[5], NumberStyles.Float, CultureInfo.InvariantCulture, out d))
                         {
                             d = 0;
                             keep = false;
                         }
                         row.WN8ExpectedFrag = d;
 
-                        if (!Double.TryParse(fields[6], out d))
+                        if (!Double.TryParse(fields[6], NumberStyles.Float, CultureInfo.InvariantCulture, out d))
                         {
                             d = 0;
                             keep = false;
                         }
                         row.WN8ExpectedDamage = d;
 
-                        if (!Double.TryParse(fields[7], out d))
+                        if (!Double.TryParse(fields[7], NumberStyles.Float, CultureInfo.InvariantCulture, out d))
                         {
                             d = 0;
                             keep = false;
                         }
                         row.WN8ExpectedSpots = d;
 
-                        if (!Double.TryParse(fields[8], out d))
+                        if (!Double.TryParse(fields[8], NumberStyles.Float, CultureInfo.InvariantCulture, out d))
                         {
                             d = 0;
                             keep = false;
                         }
                         row.WN8ExpectedDefensePoints = d;
 
-                        if (!Double.TryParse(fields[9], out d))
+                        if (!Double.TryParse(fields[9], NumberStyles.Float, CultureInfo.InvariantCulture, out d))
                         {
                             d = 0;
                             keep = false;
@@ -263,8 +264,9 @@ namespace DORSATO.Lorp.UI
                 {
                     temp = data[i];
                     // Always writes eleven fields, so a row read back by ReadVehicleReferenceData
-                    // keeps its WotLabsID. Doubles use the current culture, matching the reader.
-                    tw.WriteLine(String.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10}",
+                    // keeps its WotLabsID. Doubles take a point as the decimal mark, matching the
+                    // reader, so no comma is added to a field.
+                    tw.WriteLine(String.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10}",
                         temp.ID
                         , temp.Tier
                         , temp.VehicleClass

@@ -138,13 +138,12 @@ namespace DORSATO.Lorp.UI
                         DateTime to_date = DateTime.Now;
 
                         // query the data with LINQ
-                        var files_sorted = rootDir.GetFiles()
+                        var files_sorted = rootDir.GetFiles("*.wotreplay")
                                     .Where(file => file.CreationTime >= from_date && file.CreationTime <= to_date);
 
-                        // This is a second GetFiles call with the same date test. With no name
-                        // pattern, it counts every file in the folder whatever its extension, and
-                        // any file that fails to parse is counted as bad.
-                        var count = rootDir.GetFiles()
+                        // This is a second GetFiles call with the same pattern and date test, so
+                        // it counts the replays that the loop below parses.
+                        var count = rootDir.GetFiles("*.wotreplay")
                                     .Where(file => file.CreationTime >= from_date && file.CreationTime <= to_date).Count();
 
                         // and process
@@ -420,19 +419,14 @@ namespace DORSATO.Lorp.UI
                 sb.Append(replay.WinningTeam.ToString() + ", ");
                 sb.Append(Environment.NewLine);
             }
-            // The name carries only hour, minute and second with no zero padding, so 9:05:07 gives
-            // "Test 9-5-7.txt". An export in the same second on any day overwrites the earlier
-            // file, and the Exports folder must already exist for File.Create.
-            string filename = string.Format(@"C:\WoT\Adrians replay parser\Exports\Test {0}-{1}-{2}.txt", DateTime.Now.Hour.ToString(), DateTime.Now.Minute.ToString(), DateTime.Now.Second.ToString());
-            var s = sb.ToString().ToCharArray();
-            byte[] output = new byte[s.Length];
-            for (int i = 0; i < s.Length; i++)
-            {
-                // Casting a char to byte keeps only its low 8 bits, so U+0000 to U+00FF come out
-                // as single Latin-1 bytes, while U+0141 comes out as 0x41, the byte for 'A'.
-                output[i] = (byte)(s[i]);
-            }
+            // The name carries the date and time, e.g. "Test 2026-12-14 09-05-07.txt", so only an
+            // export in the same second overwrites the earlier file. The Exports folder is made
+            // when it is missing.
+            string filename = string.Format(@"C:\WoT\Adrians replay parser\Exports\Test {0}.txt", DateFunctions.FilenameSafeDateTime());
+            // UTF-8 keeps every character, e.g. U+0141 as the two bytes 0xC5 0x81.
+            byte[] output = Encoding.UTF8.GetBytes(sb.ToString());
 
+            Directory.CreateDirectory(Path.GetDirectoryName(filename));
             FileStream fs = File.Create(filename);
             try
             {

@@ -3,6 +3,7 @@ using DORSATO.Lorp.Common.Info;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -257,9 +258,11 @@ namespace DORSATO.Lorp.UI
 
         private void btnLoadVRD_Click(object sender, EventArgs e)
         {
-            // tblVRD is not cleared here, so loading again appends the list a second time.
             referenceVehicleData = null;
             referenceVehicleData = LorpSerializerHelper.ReadVehicleReferenceData(txtSourceVRDFilePath.Text.Trim());
+            // Unbound while the table is refilled, so the grid takes every row when bound again.
+            dgvCurrentVRD.DataSource = null;
+            tblVRD.Rows.Clear();
 
             for (int i = 0; i < referenceVehicleData.Count; i++)
             {
@@ -280,7 +283,9 @@ namespace DORSATO.Lorp.UI
                 using (StreamReader reader = new StreamReader(txtSourceWN8ExpectedValuesFilepath.Text.Trim(), Encoding.UTF8))
                 {
                     // The reader is opened before this runs, so a path that cannot be opened
-                    // throws first and the previous rows stay loaded.
+                    // throws first and the previous rows stay loaded. Unbound while refilled,
+                    // as in btnLoadVRD_Click.
+                    dgvNewWN8ExpectedValues.DataSource = null;
                     tblNewWN8.Rows.Clear();
 
                     string input = reader.ReadToEnd();
@@ -316,6 +321,7 @@ namespace DORSATO.Lorp.UI
             {
                 using (StreamReader reader = new StreamReader(txtMappingFile.Text.Trim(), Encoding.UTF8))
                 {
+                    dgvIDMapping.DataSource = null;
                     tblIDMapping.Rows.Clear();
 
                     string input = reader.ReadToEnd();
@@ -371,7 +377,7 @@ namespace DORSATO.Lorp.UI
 
         /// <summary>
         /// Finds the expected-values row whose first cell equals the ID, colours it and marks it
-        /// "matched". Returns -1 when none does.
+        /// "matched". Returns its index in tblNewWN8, whatever the grid's sort, or -1 when none does.
         /// </summary>
         private int LocateRowInExpectedValuesDGV(string xxx, System.Drawing.Color col)
         {
@@ -387,7 +393,7 @@ namespace DORSATO.Lorp.UI
                         // Cell 6 is the Mapping column; "matched" shows which rows some vehicle
                         // used.
                         dgvNewWN8ExpectedValues.Rows[i].Cells[6].Value = "matched";
-                        return i;
+                        return tblNewWN8.Rows.IndexOf(((DataRowView)dgvNewWN8ExpectedValues.Rows[i].DataBoundItem).Row);
                     }
                 }
             }
@@ -398,7 +404,7 @@ namespace DORSATO.Lorp.UI
         /// <summary>
         /// Builds tblNewVRD from the loaded list. It tries the exact name first and then the alias
         /// from TankMappings, colouring each grid by outcome. Last, it lists mapping rows no
-        /// vehicle used. tblNewVRD is not cleared, so a second run appends the result again.
+        /// vehicle used. tblNewVRD is cleared first, so a second run replaces the result.
         /// </summary>
         private void btnMatch_Click(object sender, EventArgs e)
         {
@@ -406,6 +412,7 @@ namespace DORSATO.Lorp.UI
             StringBuilder sb = new StringBuilder();
             string mappedName = "";
             string wotLabsID;
+            tblNewVRD.Rows.Clear();
             for (int i = 0; i < dgvCurrentVRD.Rows.Count; i++)
             {
                 wotLabsID = string.Empty;
@@ -463,28 +470,24 @@ namespace DORSATO.Lorp.UI
                                 else
                                 {
                                     dgvCurrentVRD.Rows[i].Cells[10].Value = string.Format("Matched {0} / {1}", wotLabsID, mappedName);
-                                    // The returned index is a grid row index, yet it reads
-                                    // tblNewWN8.Rows below. The two line up only while
-                                    // dgvNewWN8ExpectedValues keeps the table's order, so a user
-                                    // sort on that grid pairs a vehicle with another row's values.
                                     int rowIndex = LocateRowInExpectedValuesDGV(wotLabsID, System.Drawing.Color.LightBlue);
                                     if (rowIndex != -1)
                                     {
                                         double dbl;
-                                        // double.TryParse uses the current culture and leaves 0
-                                        // when a field does not parse. A bad or missing field
+                                        // double.TryParse reads a point as the decimal mark and
+                                        // leaves 0 when a field does not parse. A bad or missing field
                                         // (DBNull reads as "") becomes 0 rather than an error.
                                         // Fields 1 to 5 are eFRAG, eDAMAGE, eSPOT, eDEF, eWIN in
                                         // file order.
-                                        double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[1].ToString(), out dbl);
+                                        double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[1].ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out dbl);
                                         ri.WN8ExpectedFrag = dbl;
-                                        double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[2].ToString(), out dbl);
+                                        double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[2].ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out dbl);
                                         ri.WN8ExpectedDamage = dbl;
-                                        double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[3].ToString(), out dbl);
+                                        double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[3].ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out dbl);
                                         ri.WN8ExpectedSpots = dbl;
-                                        double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[4].ToString(), out dbl);
+                                        double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[4].ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out dbl);
                                         ri.WN8ExpectedDefensePoints = dbl;
-                                        double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[5].ToString(), out dbl);
+                                        double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[5].ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out dbl);
                                         ri.WN8ExpectedWinRate = dbl;
 
                                         ri.WotLabsID = tblNewWN8.Rows[rowIndex].ItemArray[0].ToString();
@@ -511,15 +514,15 @@ namespace DORSATO.Lorp.UI
                         if (rowIndex != -1)
                         {
                             double dbl;
-                            double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[1].ToString(), out dbl);
+                            double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[1].ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out dbl);
                             ri.WN8ExpectedFrag = dbl;
-                            double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[2].ToString(), out dbl);
+                            double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[2].ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out dbl);
                             ri.WN8ExpectedDamage = dbl;
-                            double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[3].ToString(), out dbl);
+                            double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[3].ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out dbl);
                             ri.WN8ExpectedSpots = dbl;
-                            double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[4].ToString(), out dbl);
+                            double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[4].ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out dbl);
                             ri.WN8ExpectedDefensePoints = dbl;
-                            double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[5].ToString(), out dbl);
+                            double.TryParse(tblNewWN8.Rows[rowIndex].ItemArray[5].ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out dbl);
                             ri.WN8ExpectedWinRate = dbl;
 
                             ri.WotLabsID = tblNewWN8.Rows[rowIndex].ItemArray[0].ToString();
@@ -636,7 +639,7 @@ namespace DORSATO.Lorp.UI
                     tankCommonName = dgvCurrentVRD.Rows[i].Cells[4].Value.ToString();
                     if (tankCommonName.Equals(tankName))
                     {
-                        dgvCurrentVRD.Rows[i].Cells[4].Style.BackColor = System.Drawing.Color.BlueViolet;
+                        dgvCurrentVRD.Rows[i].Cells[0].Style.BackColor = System.Drawing.Color.BlueViolet;
                         dgvCurrentVRD.FirstDisplayedCell = dgvCurrentVRD.Rows[i].Cells[4];
                     }
                 }

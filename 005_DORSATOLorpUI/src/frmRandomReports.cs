@@ -113,8 +113,8 @@ namespace DORSATO.Lorp.UI
             lbMap.DisplayMember = ReplayCollectionAsDataTable.ColumnNames.Map;
             lbMap.ValueMember = ReplayCollectionAsDataTable.ColumnNames.Map;
             // Binding selects the first map, and clearing it makes the report start over all maps.
-            // At least one map row is needed, as index 0 must exist.
-            lbMap.SetSelected(0, false);
+            // An empty map list has no row to clear.
+            if (lbMap.Items.Count > 0) lbMap.SetSelected(0, false);
             
         }
 

@@ -65,8 +65,10 @@ namespace DORSATO.Lorp.UI.CustomControls
         public void Clear()
         {
             this.Items.Clear();
-            foreach (Control c in this.Controls)
+            // Walks backwards, so a removal does not shift a control not yet visited.
+            for (int i = this.Controls.Count - 1; i >= 0; i--)
             {
+                Control c = this.Controls[i];
                 if (c.GetType().Equals(typeof(DORSATO.Lorp.UI.CustomControls.SummaryPanelItem)))
                 {
                     this.Controls.Remove(c);
@@ -85,6 +87,7 @@ namespace DORSATO.Lorp.UI.CustomControls
             this.DrawToBitmap(bmp, new Rectangle(new Point(), bmp.Size));
             var outputFile = string.Format("{0}\\{1}{2}.png", Common.Const.LorpFolderNFileNames.SavedUserDataFolder, this.SummaryImagePrefix, Common.Helpers.DateFunctions.FilenameSafeDateTime());
             bmp.Save(outputFile, System.Drawing.Imaging.ImageFormat.Png);
+            bmp.Dispose();
         }
 
         private void saveToClipboardToolStripMenuItem_Click(object sender, EventArgs e)

@@ -40,6 +40,7 @@ namespace DORSATO.Lorp.UI.LorpDialogs
             // Blocks until the form closes; the typed width and height are never read back, so the
             // result is always a new empty SizeInfo.
             prompt.ShowDialog();
+            prompt.Dispose();
             return new SizeInfo();
         }
     }
