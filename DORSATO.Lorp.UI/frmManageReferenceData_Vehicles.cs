@@ -352,7 +352,7 @@ namespace DORSATO.Lorp.UI
         /// </summary>
         private string LocateWotLabsIDInIDMappingDGV(string wotlabsTankName, System.Drawing.Color col)
         {
-            string xx;
+            string mappingName;
 
             for (int i = 0; i < dgvIDMapping.Rows.Count; i++)
             {
@@ -361,10 +361,10 @@ namespace DORSATO.Lorp.UI
                 {
                     // A row loaded from a one-field line holds DBNull here, which reads as an
                     // empty string.
-                    xx = dgvIDMapping.Rows[i].Cells[1].Value.ToString();
+                    mappingName = dgvIDMapping.Rows[i].Cells[1].Value.ToString();
                     // Exact, case-sensitive match. The first matching row wins, and its colour
                     // keeps it out of the unused-mapping report in Match.
-                    if (xx.Equals(wotlabsTankName))
+                    if (mappingName.Equals(wotlabsTankName))
                     {
                         dgvIDMapping.Rows[i].Cells[1].Style.BackColor = col;
                         return dgvIDMapping.Rows[i].Cells[0].Value.ToString();
@@ -379,15 +379,15 @@ namespace DORSATO.Lorp.UI
         /// Finds the expected-values row whose first cell equals the ID, colours it and marks it
         /// "matched". Returns its index in tblNewWN8, whatever the grid's sort, or -1 when none does.
         /// </summary>
-        private int LocateRowInExpectedValuesDGV(string xxx, System.Drawing.Color col)
+        private int LocateRowInExpectedValuesDGV(string wotLabsID, System.Drawing.Color col)
         {
-            string pp = "";
+            string rowID = "";
             for (int i = 0; i < dgvNewWN8ExpectedValues.Rows.Count; i++)
             {
                 if (dgvNewWN8ExpectedValues.Rows[i].Cells[0].Value != null)
                 {
-                    pp = dgvNewWN8ExpectedValues.Rows[i].Cells[0].Value.ToString();
-                    if (pp.Equals(xxx))
+                    rowID = dgvNewWN8ExpectedValues.Rows[i].Cells[0].Value.ToString();
+                    if (rowID.Equals(wotLabsID))
                     {
                         dgvNewWN8ExpectedValues.Rows[i].Cells[0].Style.BackColor = col;
                         // Cell 6 is the Mapping column; "matched" shows which rows some vehicle

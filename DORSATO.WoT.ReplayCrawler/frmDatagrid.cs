@@ -150,11 +150,11 @@ namespace DORSATO.WoT.ReplayCrawler
             // The match is case-sensitive, so Shift+E does not export.
             if (key.ToString().Equals("e"))
             {
-                IterateSelectedRows();
+                ExportSelectedRows();
             }
         }
 
-        private void IterateSelectedRows()
+        private void ExportSelectedRows()
         {
             ExportDataHelper.ExportToCSV(this, dgvData);
         }

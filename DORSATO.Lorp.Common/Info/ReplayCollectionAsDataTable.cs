@@ -5,7 +5,7 @@ namespace DORSATO.Lorp.Common.Info
 {
     /// <summary>
     /// One row per replay, stored as a DataTable. Rows are added with AddRow, turned back into a
-    /// ReplayInfo with ToReplayInfo, and searched with FindByFoo.
+    /// ReplayInfo with ToReplayInfo, and searched with FindByColumnValue.
     /// </summary>
     public class ReplayCollectionAsDataTable: DataTable
     {
@@ -307,9 +307,9 @@ namespace DORSATO.Lorp.Common.Info
             /// Equals, matches valueToFind. Returns null if no row matches. columnIndex must be a
             /// valid column position, for example one from GetColumnIndexByName.
             /// </summary>
-            public ReplayInfo FindByFoo(int columnIndex, string valueToFind)
+            public ReplayInfo FindByColumnValue(int columnIndex, string valueToFind)
             {
-                string valueExtrated = string.Empty;
+                string valueExtracted = string.Empty;
 
                 int loopCounter = 0;
                 // This is a linear scan in row order, so when several rows match, the earliest
@@ -318,8 +318,8 @@ namespace DORSATO.Lorp.Common.Info
                 {
                     // Each cell is compared through ToString, so typed values such as dates and
                     // doubles match only on their current-culture text form.
-                    valueExtrated = Rows[loopCounter].ItemArray[columnIndex].ToString();
-                    if (valueExtrated.Equals(valueToFind))
+                    valueExtracted = Rows[loopCounter].ItemArray[columnIndex].ToString();
+                    if (valueExtracted.Equals(valueToFind))
                     {
                         return ToReplayInfo(loopCounter);
                     }

@@ -42,25 +42,25 @@ namespace DORSATO.Lorp.UI.CommonConsts
         {
             // Overwritten on the next line. The colour starts at the lowest bracket, so any value
             // below every threshold gets Beginner_00.
-            var waveColor = new Color();
+            var bracketColour = new Color();
 
-            waveColor = WotLabsWR.Beginner_00;
+            bracketColour = WotLabsWR.Beginner_00;
             // The checks are deliberately not chained with else. Each passing check overwrites the
             // previous colour, so the last one that passes wins. This only gives the right bracket
             // while the thresholds rise from one line to the next. Reordering the lines would let
             // a lower bracket overwrite a higher one. NaN fails every comparison and stays
             // Beginner_00.
-            if (performanceValue >= WN8PerformanceBracketPercentiles.Basic_06) { waveColor = WotLabsWR.Basic_06; }
-            if (performanceValue >= WN8PerformanceBracketPercentiles.BelowAverage_20) { waveColor = WotLabsWR.BelowAverage_20; }
-            if (performanceValue >= WN8PerformanceBracketPercentiles.Average_40) { waveColor = WotLabsWR.Average_40; }
-            if (performanceValue >= WN8PerformanceBracketPercentiles.AboveAverage_63) { waveColor = WotLabsWR.AboveAverage_63; }
-            if (performanceValue >= WN8PerformanceBracketPercentiles.Good_82) { waveColor = WotLabsWR.Good_82; }
-            if (performanceValue >= WN8PerformanceBracketPercentiles.VeryGood_95) { waveColor = WotLabsWR.VeryGood_95; }
-            if (performanceValue >= WN8PerformanceBracketPercentiles.Great_99) { waveColor = WotLabsWR.Great_99; }
-            if (performanceValue >= WN8PerformanceBracketPercentiles.Unicum_99p9) { waveColor = WotLabsWR.Unicum_99p9; }
-            if (performanceValue >= WN8PerformanceBracketPercentiles.SuperUnicum_99p99) { waveColor = WotLabsWR.SuperUnicum_99p99; }
+            if (performanceValue >= WN8PerformanceBracketPercentiles.Basic_06) { bracketColour = WotLabsWR.Basic_06; }
+            if (performanceValue >= WN8PerformanceBracketPercentiles.BelowAverage_20) { bracketColour = WotLabsWR.BelowAverage_20; }
+            if (performanceValue >= WN8PerformanceBracketPercentiles.Average_40) { bracketColour = WotLabsWR.Average_40; }
+            if (performanceValue >= WN8PerformanceBracketPercentiles.AboveAverage_63) { bracketColour = WotLabsWR.AboveAverage_63; }
+            if (performanceValue >= WN8PerformanceBracketPercentiles.Good_82) { bracketColour = WotLabsWR.Good_82; }
+            if (performanceValue >= WN8PerformanceBracketPercentiles.VeryGood_95) { bracketColour = WotLabsWR.VeryGood_95; }
+            if (performanceValue >= WN8PerformanceBracketPercentiles.Great_99) { bracketColour = WotLabsWR.Great_99; }
+            if (performanceValue >= WN8PerformanceBracketPercentiles.Unicum_99p9) { bracketColour = WotLabsWR.Unicum_99p9; }
+            if (performanceValue >= WN8PerformanceBracketPercentiles.SuperUnicum_99p99) { bracketColour = WotLabsWR.SuperUnicum_99p99; }
 
-            return waveColor;
+            return bracketColour;
         }
 
         /// <summary>
@@ -69,20 +69,20 @@ namespace DORSATO.Lorp.UI.CommonConsts
         /// </summary>
         public static Color GetColourByWN8(double performanceValue)
         {
-            var waveColor = new Color();
+            var bracketColour = new Color();
 
-            waveColor = WotLabsWR.Beginner_00;
-            if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.Basic_06) { waveColor = WotLabsWR.Basic_06; }
-            if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.BelowAverage_20) { waveColor = WotLabsWR.BelowAverage_20; }
-            if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.Average_40) { waveColor = WotLabsWR.Average_40; }
-            if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.AboveAverage_63) { waveColor = WotLabsWR.AboveAverage_63; }
-            if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.Good_82) { waveColor = WotLabsWR.Good_82; }
-            if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.VeryGood_95) { waveColor = WotLabsWR.VeryGood_95; }
-            if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.Great_99) { waveColor = WotLabsWR.Great_99; }
-            if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.Unicum_99p9) { waveColor = WotLabsWR.Unicum_99p9; }
-            if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.SuperUnicum_99p99) { waveColor = WotLabsWR.SuperUnicum_99p99; }
+            bracketColour = WotLabsWR.Beginner_00;
+            if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.Basic_06) { bracketColour = WotLabsWR.Basic_06; }
+            if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.BelowAverage_20) { bracketColour = WotLabsWR.BelowAverage_20; }
+            if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.Average_40) { bracketColour = WotLabsWR.Average_40; }
+            if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.AboveAverage_63) { bracketColour = WotLabsWR.AboveAverage_63; }
+            if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.Good_82) { bracketColour = WotLabsWR.Good_82; }
+            if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.VeryGood_95) { bracketColour = WotLabsWR.VeryGood_95; }
+            if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.Great_99) { bracketColour = WotLabsWR.Great_99; }
+            if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.Unicum_99p9) { bracketColour = WotLabsWR.Unicum_99p9; }
+            if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.SuperUnicum_99p99) { bracketColour = WotLabsWR.SuperUnicum_99p99; }
 
-            return waveColor;
+            return bracketColour;
         }
 
         /// <summary>
@@ -91,20 +91,20 @@ namespace DORSATO.Lorp.UI.CommonConsts
         /// </summary>
         public static Color GetColourByWR(double performanceValue)
         {
-            var waveColor = new Color();
+            var bracketColour = new Color();
 
-            waveColor = WotLabsWR.Beginner_00;
-            if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.Basic_06) { waveColor = WotLabsWR.Basic_06; }
-            if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.BelowAverage_20) { waveColor = WotLabsWR.BelowAverage_20; }
-            if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.Average_40) { waveColor = WotLabsWR.Average_40; }
-            if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.AboveAverage_63) { waveColor = WotLabsWR.AboveAverage_63; }
-            if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.Good_82) { waveColor = WotLabsWR.Good_82; }
-            if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.VeryGood_95) { waveColor = WotLabsWR.VeryGood_95; }
-            if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.Great_99) { waveColor = WotLabsWR.Great_99; }
-            if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.Unicum_99p9) { waveColor = WotLabsWR.Unicum_99p9; }
-            if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.SuperUnicum_99p99) { waveColor = WotLabsWR.SuperUnicum_99p99; }
+            bracketColour = WotLabsWR.Beginner_00;
+            if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.Basic_06) { bracketColour = WotLabsWR.Basic_06; }
+            if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.BelowAverage_20) { bracketColour = WotLabsWR.BelowAverage_20; }
+            if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.Average_40) { bracketColour = WotLabsWR.Average_40; }
+            if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.AboveAverage_63) { bracketColour = WotLabsWR.AboveAverage_63; }
+            if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.Good_82) { bracketColour = WotLabsWR.Good_82; }
+            if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.VeryGood_95) { bracketColour = WotLabsWR.VeryGood_95; }
+            if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.Great_99) { bracketColour = WotLabsWR.Great_99; }
+            if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.Unicum_99p9) { bracketColour = WotLabsWR.Unicum_99p9; }
+            if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.SuperUnicum_99p99) { bracketColour = WotLabsWR.SuperUnicum_99p99; }
 
-            return waveColor;
+            return bracketColour;
         }
 
     }

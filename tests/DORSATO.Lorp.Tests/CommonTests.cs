@@ -58,14 +58,14 @@ namespace DORSATO.Lorp.Tests
         }
 
         [Fact]
-        public void FindByFooReturnsTheEarliestMatchOrNull()
+        public void FindByColumnValueReturnsTheEarliestMatchOrNull()
         {
             ReplayCollectionAsDataTable table = TestData.Table(
                 TestData.Replay("T-34", "Defeat", 500), TestData.Replay("KV-1", "Victory", 900), TestData.Replay("T-34", "Victory", 700));
             int vehicleColumn = table.GetColumnIndexByName(Columns.Vehicle);
 
-            Assert.Equal(500, table.FindByFoo(vehicleColumn, "T-34").DamageDealt);
-            Assert.Null(table.FindByFoo(vehicleColumn, "IS-7"));
+            Assert.Equal(500, table.FindByColumnValue(vehicleColumn, "T-34").DamageDealt);
+            Assert.Null(table.FindByColumnValue(vehicleColumn, "IS-7"));
             Assert.Equal(-1, table.GetColumnIndexByName("no such column"));
         }
 

@@ -12,7 +12,7 @@ namespace DORSATO.WoT.ReplayCrawler
         /// <summary>
         /// Returns an empty string for every input, null included.
         /// </summary>
-        public string ExportToCSVa(List<ReplayInfo> replayCollection)
+        public string ExportToCSV(List<ReplayInfo> replayCollection)
         {
 
             return "";
