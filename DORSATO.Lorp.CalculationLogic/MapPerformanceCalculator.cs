@@ -106,7 +106,7 @@ namespace DORSATO.Lorp.CalculationLogic
 		{
 			MapPerformanceInfo mapPerfInfo;
 			string sortOrder;
-			DataRow[] queryResult = default(DataRow[]);
+			DataRow[] queryResult = null;
 			double avgDamageDealt = 0;
 			double avgSpottingDamage = 0;
 			double avgCapPointsCaptured = 0;
@@ -246,7 +246,7 @@ namespace DORSATO.Lorp.CalculationLogic
 		{
 			MapPerformanceByTierInfo mapPerfInfo;
 			string sortOrder;
-			DataRow[] queryResult = default(DataRow[]);
+			DataRow[] queryResult = null;
 
 			double winRate = 0;
 

@@ -189,9 +189,9 @@ namespace DORSATO.Lorp.CalculationLogic
                     }
                     else
                     {
-                        double total = (double)victories + (double)defeats + (double)draws;
+                        double total = victories + defeats + draws;
                         // Example: 6 victories, 3 defeats, 1 draw gives 6 / 10 * 100 = 60.
-                        winRate = (double)victories/total*100;
+                        winRate = victories/total*100;
                     }
                     winRate = Math.Round(winRate, 2);
                                                             

@@ -173,7 +173,7 @@ namespace DORSATO.Lorp.UI
             string[] fields;
             int n;
             bool keep;
-            double d = 0; ;
+            double d = 0;
             using (StreamReader r = new StreamReader(filename))
             {
                 string vehicles = r.ReadToEnd();

@@ -8,6 +8,7 @@ using DORSATO.Lorp.Common.Info;
 using DORSATO.Lorp.Parser;
 using DORSATO.Lorp.Common.Helpers;
 using DORSATO.Lorp.Common;
+using DORSATO.Lorp.Common.Const;
 using DORSATO.WoT.ReplayCrawler;
 using System.IO;
 
@@ -43,7 +44,7 @@ namespace DORSATO.Lorp.UI
             SettingsInfo settings;
             try
             {
-                settings = LorpSerializerHelper.ReadSettings("Lorp.txt");
+                settings = LorpSerializerHelper.ReadSettings(LorpFolderNFileNames.LorpUserSettingsFullFilename);
             }
             catch (Exception ex)
             {

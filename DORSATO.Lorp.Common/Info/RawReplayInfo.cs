@@ -10,8 +10,6 @@ namespace DORSATO.Lorp.Common.Info
         /// </summary>
         string[] split = new string[1];
         
-        string temp = string.Empty;
-        
         public RawReplayInfo()
         {
             split[0] = ",";

@@ -21,7 +21,7 @@ namespace DORSATO.Lorp.Parser.Helpers
             filename = filename.Substring(filename.LastIndexOf("\\") + 1);
 
             // Argument {1} is the folder and {0} the name, giving "<folder>\Raw a.wotreplay.xml".
-            filename = string.Format("{1}\\Raw {0}.xml", filename, @LorpFolderNFileNames.SavedRawReplayDataFolder);
+            filename = string.Format("{1}\\Raw {0}.xml", filename, LorpFolderNFileNames.SavedRawReplayDataFolder);
 
             // StreamWriter overwrites an existing file of the same name.
             using (TextWriter textWriter = new StreamWriter(filename))

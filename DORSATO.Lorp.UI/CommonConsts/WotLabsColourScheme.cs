@@ -40,11 +40,9 @@ namespace DORSATO.Lorp.UI.CommonConsts
     {
         public static Color GetColourByPercentile(double performanceValue)
         {
-            // Overwritten on the next line. The colour starts at the lowest bracket, so any value
-            // below every threshold gets Beginner_00.
-            var bracketColour = new Color();
-
-            bracketColour = WotLabsWR.Beginner_00;
+            // The colour starts at the lowest bracket, so any value below every threshold gets
+            // Beginner_00.
+            var bracketColour = WotLabsWR.Beginner_00;
             // The checks are deliberately not chained with else. Each passing check overwrites the
             // previous colour, so the last one that passes wins. This only gives the right bracket
             // while the thresholds rise from one line to the next. Reordering the lines would let
@@ -69,9 +67,7 @@ namespace DORSATO.Lorp.UI.CommonConsts
         /// </summary>
         public static Color GetColourByWN8(double performanceValue)
         {
-            var bracketColour = new Color();
-
-            bracketColour = WotLabsWR.Beginner_00;
+            var bracketColour = WotLabsWR.Beginner_00;
             if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.Basic_06) { bracketColour = WotLabsWR.Basic_06; }
             if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.BelowAverage_20) { bracketColour = WotLabsWR.BelowAverage_20; }
             if (performanceValue >= WN8PerformanceBracketMinimumWN8Ratings.Average_40) { bracketColour = WotLabsWR.Average_40; }
@@ -91,9 +87,7 @@ namespace DORSATO.Lorp.UI.CommonConsts
         /// </summary>
         public static Color GetColourByWR(double performanceValue)
         {
-            var bracketColour = new Color();
-
-            bracketColour = WotLabsWR.Beginner_00;
+            var bracketColour = WotLabsWR.Beginner_00;
             if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.Basic_06) { bracketColour = WotLabsWR.Basic_06; }
             if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.BelowAverage_20) { bracketColour = WotLabsWR.BelowAverage_20; }
             if (performanceValue >= WN8PerformanceBracketMinimumWRRatings.Average_40) { bracketColour = WotLabsWR.Average_40; }
