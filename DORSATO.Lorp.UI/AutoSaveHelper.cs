@@ -243,17 +243,15 @@ namespace DORSATO.Lorp.UI
             // the cached vehicle collections.
             MegaAutoCollection bigColl = new MegaAutoCollection();
             RecentAutoCollection recentColl = new RecentAutoCollection();
-            bool smallColl = false;
-            bool largeColl = false;
+            bool saveAllReplaysCollection = false;
+            bool saveVehicleCollections = false;
             if (saveOption == CrawlSaveDataOptions.AutoVehicle || saveOption == CrawlSaveDataOptions.AutoVehicleAndAllReplays)
             {
-                // largeColl controls the per-vehicle collections.
-                largeColl = true;
+                saveVehicleCollections = true;
             }
             if (saveOption == CrawlSaveDataOptions.AutoAllReplays || saveOption == CrawlSaveDataOptions.AutoVehicleAndAllReplays)
             {
-                // smallColl controls the all-replays collection.
-                smallColl = true;
+                saveAllReplaysCollection = true;
             }
             for (int i = 0; i < replayCollection.Count; i++)
             {
@@ -261,7 +259,7 @@ namespace DORSATO.Lorp.UI
                 info = replayCollection[i];
                 // The recent collection is always updated and saved, whatever saveOption is.
                 recentColl.AddReplay(info);
-                if (largeColl)
+                if (saveVehicleCollections)
                 {
                     colName = BuildAutoCollectionName(info);
                     //let's see if our collection exists yet...
@@ -285,19 +283,19 @@ namespace DORSATO.Lorp.UI
                     }
                 }
 
-                if (smallColl)
+                if (saveAllReplaysCollection)
                 {
                     bigColl.AddReplay(info);
                 }
             }
-            if (largeColl)
+            if (saveVehicleCollections)
             {
                 for (int k = 0; k < this.uberCollection.Count; k++)
                 {
                     this.uberCollection[k].SaveFile();
                 }
             }
-            if (smallColl)
+            if (saveAllReplaysCollection)
             {
                 bigColl.SaveFile();
             }
